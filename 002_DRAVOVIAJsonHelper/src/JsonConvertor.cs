@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using System;
-using DRAVOVIA.Logger.LogOperation;
+using static DRAVOVIA.Logger.LogOperation;
 
 namespace DRAVOVIA.JsonHelper
 {
