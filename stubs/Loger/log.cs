@@ -17,7 +17,8 @@ namespace Loger
 		{
 			lock (_WriteLock)
 			{
-				File.AppendAllText(Path.Combine(_Folder, DateTime.Now.ToString("yyyyMMdd") + ".log"), DateTime.Now.ToString("HH:mm:ss.fff") + " " + message + Environment.NewLine);
+				DateTime now = DateTime.Now;
+				File.AppendAllText(Path.Combine(_Folder, now.ToString("yyyyMMdd") + ".log"), now.ToString("HH:mm:ss.fff") + " " + message + Environment.NewLine);
 			}
 		}
 	}
