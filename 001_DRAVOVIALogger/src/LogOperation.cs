@@ -12,7 +12,7 @@ namespace DRAVOVIA.Logger
 		/// Read once per instance; only the exact lowercase string "true" enables logging. A
 		/// missing "NeedLog" key throws on ToString, so construction fails.
 		/// </summary>
-		private bool _isNeedLog = ConfigurationManager.AppSettings["NeedLog"].ToString().Equals("true")?true:false;
+		private bool _isNeedLog = ConfigurationManager.AppSettings["NeedLog"].ToString().Equals("true");
 		private static LogOperation _LogOperationWriter;
 		public static LogOperation LogOperationWriter 
 		{
