@@ -8,17 +8,17 @@ namespace DRAVOVIA.JsonHelper
     {
         public static string SerializeObject(Object o) {
             // Stays empty when serialization throws, so callers get "" rather than an exception.
-            string st=string.Empty;
+            string json=string.Empty;
             try
             {
-                st = JsonConvert.SerializeObject(o);
-                LogOperationWriter.Info("Returned Json Is:" + (string.IsNullOrEmpty(st) ? "Null" : st), "JsonConvertor");
+                json = JsonConvert.SerializeObject(o);
+                LogOperationWriter.Info("Returned Json Is:" + (string.IsNullOrEmpty(json) ? "Null" : json), "JsonConvertor");
             }
             catch (Exception ex)
             {
                 LogOperationWriter.Error("Serialization Exception:" + ex.Message, "JsonConvertor");
             }
-           return st ;
+           return json ;
         }
         public static T DeserializeObject<T>(String value) where T :new() {
             // Preset so a failed parse returns a default instance.
